@@ -3,6 +3,9 @@ using System;
 [Serializable]
 public partial class AnimationScrollTexture : UnityEngine.MonoBehaviour
 {
+	public float Speed;
+	private UnityEngine.Renderer cacheRenderer;
+
 	public AnimationScrollTexture ()
 	{
 		Speed = 0.25f;

@@ -3,6 +3,12 @@ using System;
 [Serializable]
 public partial class OffserUV : UnityEngine.MonoBehaviour
 {
+	public float scrollSpeedX;
+	public float scrollSpeedY;
+	public float RotateY;
+	private UnityEngine.Transform cacheTransform;
+	private UnityEngine.Renderer cacheRenderer;
+
 	public OffserUV ()
 	{
 	}

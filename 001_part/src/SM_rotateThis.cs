@@ -3,6 +3,11 @@ using System;
 [Serializable]
 public partial class SM_rotateThis : UnityEngine.MonoBehaviour
 {
+	public int rotationSpeedX;
+	public int rotationSpeedY;
+	public int rotationSpeedZ;
+	private UnityEngine.Vector3 rotationVector;
+
 	public SM_rotateThis ()
 	{
 		rotationSpeedX = 90;

@@ -3,6 +3,14 @@ using System;
 [Serializable]
 public partial class SM_trailFade : UnityEngine.MonoBehaviour
 {
+	public float fadeInTime;
+	public float stayTime;
+	public float fadeOutTime;
+	public UnityEngine.TrailRenderer thisTrail;
+	private float timeElapsed;
+	private float timeElapsedLast;
+	private float percent;
+
 	public SM_trailFade ()
 	{
 		fadeInTime = 0.1f;

@@ -3,6 +3,8 @@ using System;
 [Serializable]
 public partial class destroyThisTimed : UnityEngine.MonoBehaviour
 {
+	public float destroyTime;
+
 	public destroyThisTimed ()
 	{
 		destroyTime = 5;

@@ -3,6 +3,10 @@ using System;
 [Serializable]
 public partial class moveThis : UnityEngine.MonoBehaviour
 {
+	public float translationSpeedX;
+	public float translationSpeedY;
+	public float translationSpeedZ;
+
 	public moveThis ()
 	{
 		translationSpeedY = 1;

@@ -3,6 +3,14 @@ using System;
 [Serializable]
 public partial class rampDownParticle : UnityEngine.MonoBehaviour
 {
+	public float rampDownTime;
+	public float delayTime;
+	public float delayPlusTime;
+	private float origMinEmission;
+	private float origMaxEmission;
+	private float origDelayTime;
+	private float origRampDownTime;
+
 	public rampDownParticle ()
 	{
 		rampDownTime = 1;

@@ -314,11 +314,11 @@ public class Main : MonoBehaviour
                         {
                             // A background of exactly (1, 0, 1) fits the logo to the screen
                             // height; any other colour fits it to the width.
-                            iRatio = iCamera.pixelHeight / iLogoTexture.height;
+                            iRatio = (float)iCamera.pixelHeight / iLogoTexture.height;
                         }
                         else
                         {
-                            iRatio = iCamera.pixelWidth / iLogoTexture.width;
+                            iRatio = (float)iCamera.pixelWidth / iLogoTexture.width;
                         }
                         // The ratio is capped at 1 so the logo can shrink but is never scaled
                         // above its own size.

@@ -1,0 +1,9 @@
+namespace Dranenex.Anrufen.UnityPart
+{
+    /// <summary>
+    /// An attachment point.
+    /// </summary>
+    public interface IComAttachment : IComBase
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using System.IO;
+using UnityEngine;
+
+namespace Dranenex.Anrufen.Engine
+{
+    public static class WiTools
+    {
+        /// <summary>
+        /// Sound is on unless set off; effects spawned while it is off have their sounds stopped.
+        /// </summary>
+        public static bool ENABLE_SOUND = true;
+
+        private static string m_strMemInfoPath = "/proc/meminfo";
+
+        /// <summary>
+        /// The memory still available, in MB, as the kernel reports it on an Android device. 0 when
+        /// the kernel tells nothing.
+        /// </summary>
+        public static long GetLeftMemory()
+        {
+            if (!File.Exists(m_strMemInfoPath))
+            {
+                return 0;
+            }
+            foreach (string strLine in File.ReadAllLines(m_strMemInfoPath))
+            {
+                if (strLine.StartsWith("MemAvailable:"))
+                {
+                    string[] strParts = strLine.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+                    return long.Parse(strParts[1]) / 1024;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// The system memory in MB.
+        /// </summary>
+        public static int GetSystemMemory()
+        {
+            return SystemInfo.systemMemorySize;
+        }
+    }
+}

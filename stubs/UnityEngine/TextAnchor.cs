@@ -1,0 +1,16 @@
+// Stand-in for Unity 4's UnityEngine.TextAnchor, so that the game's scripts run without the engine.
+namespace UnityEngine
+{
+    public enum TextAnchor
+    {
+        UpperLeft,
+        UpperCenter,
+        UpperRight,
+        MiddleLeft,
+        MiddleCenter,
+        MiddleRight,
+        LowerLeft,
+        LowerCenter,
+        LowerRight,
+    }
+}
