@@ -1,4 +1,3 @@
-using UnityEngine;
 using Dranenex.Anrufen.UnityPart;
 
 /// <summary>

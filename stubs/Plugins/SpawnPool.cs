@@ -8,6 +8,8 @@ public class SpawnPool : MonoBehaviour
 {
     private Dictionary<Transform, Transform> m_dicSpawned = new Dictionary<Transform, Transform>();
     private Dictionary<Transform, List<Transform>> m_dicDespawned = new Dictionary<Transform, List<Transform>>();
+    private Dictionary<Transform, int> m_dicSpawnIds = new Dictionary<Transform, int>();
+    private int m_nSpawns = 0;
 
     public Transform Spawn(Transform prefab)
     {
@@ -39,6 +41,7 @@ public class SpawnPool : MonoBehaviour
         iInstance.position = pos;
         iInstance.rotation = rot;
         m_dicSpawned[iInstance] = prefab;
+        m_dicSpawnIds[iInstance] = ++m_nSpawns;
         iInstance.gameObject.SetActive(true);
         iInstance.gameObject.BroadcastMessage("OnSpawned");
         return iInstance;
@@ -65,15 +68,25 @@ public class SpawnPool : MonoBehaviour
         m_dicDespawned[iPrefab].Add(instance);
     }
 
+    /// <summary>
+    /// Despawns the instance after the delay, unless it was despawned and spawned again in the
+    /// meantime: the later spawn is not this despawn's to end.
+    /// </summary>
     public void Despawn(Transform instance, float seconds)
     {
-        StartCoroutine(DespawnAfter(instance, seconds));
+        int nSpawnId;
+        m_dicSpawnIds.TryGetValue(instance, out nSpawnId);
+        StartCoroutine(DespawnAfter(instance, seconds, nSpawnId));
     }
 
-    private IEnumerator DespawnAfter(Transform instance, float seconds)
+    private IEnumerator DespawnAfter(Transform instance, float seconds, int nSpawnId)
     {
         yield return new WaitForSeconds(seconds);
-        Despawn(instance);
+        int nNowId;
+        if (m_dicSpawnIds.TryGetValue(instance, out nNowId) && nNowId == nSpawnId)
+        {
+            Despawn(instance);
+        }
     }
 
     /// <summary>

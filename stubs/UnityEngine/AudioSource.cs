@@ -34,6 +34,14 @@ namespace UnityEngine
             get { return m_bPlaying && clip != null && (loop || Player.s_dTime < m_dStartTime + clip.length); }
         }
 
+        private void OnEnable()
+        {
+            if (playOnAwake)
+            {
+                Play();
+            }
+        }
+
         private void OnDisable()
         {
             m_bPlaying = false;
