@@ -16,7 +16,7 @@ public partial class rampDownParticle : UnityEngine.MonoBehaviour
 		rampDownTime = 1;
 	}
 
-	public virtual void Start ()
+	public virtual void Awake ()
 	{
 		origMinEmission = this.particleEmitter.minEmission;
 		origMaxEmission = this.particleEmitter.maxEmission;
