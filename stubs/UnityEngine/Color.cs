@@ -24,10 +24,5 @@ namespace UnityEngine
         {
             get { return new Color(0, 0, 0, 1); }
         }
-
-        public override string ToString()
-        {
-            return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-        }
     }
 }

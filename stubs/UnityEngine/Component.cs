@@ -41,11 +41,6 @@ namespace UnityEngine
             return m_iGameObject.GetComponent(type);
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            return m_iGameObject.GetComponents(type);
-        }
-
         /// <summary>
         /// The first T on this object or an active object below it.
         /// </summary>

@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         MouseDown = 0,
         MouseUp = 1,
-        MouseMove = 2,
         MouseDrag = 3,
     }
 }

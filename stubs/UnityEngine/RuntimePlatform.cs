@@ -7,8 +7,6 @@ namespace UnityEngine
         OSXPlayer = 1,
         WindowsPlayer = 2,
         WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
         LinuxPlayer = 13,
     }
 }
