@@ -67,13 +67,14 @@ public class EffectScriptTests : SceneTest
     }
 
     [Fact]
-    public void SpriteFrames_OnceStopsPastEndAndPingPongKeepsDocumentedOrder()
+    public void SpriteFrames_OnceStopsPastEndAndPingPongDrawsTheCellItTurnsTo()
     {
         Assert.Equal("0123--", Frames(Sheet(Style.Once), 6));
+        Assert.Equal("012321", Frames(Sheet(Style.PingPong), 6));
         ChangeSpriteUVAnim iPingPong = Sheet(Style.PingPong);
         Player.Step(FRAME);
         iPingPong.Play();
-        Assert.Equal("0123-10-23", Frames(iPingPong, 10));
+        Assert.Equal("0123210123", Frames(iPingPong, 10));
     }
 
     [Fact]

@@ -175,6 +175,13 @@ public class MainTests : SceneTest
             Assert.Contains("Android memory warning, Left memory: 50", Log(() => Player.Step(FRAME)));
             Player.Step(FRAME);
             Assert.True(iFx == null);
+
+            File.WriteAllText(strMemInfo, "MemFree: 20480 kB\nBuffers: 10240 kB\nCached: 20480 kB\nSwapCached: 9999 kB\n");
+            while (Time.frameCount < 599)
+            {
+                Player.Step(FRAME);
+            }
+            Assert.Contains("Android memory warning, Left memory: 50", Log(() => Player.Step(FRAME)));
         }
         finally
         {

@@ -108,8 +108,7 @@ public abstract class SpriteFrameAnimationBase : MonoBehaviour {
                 }
                 break;
 
-            // After Play() with 4 frames, the drawn order is 0,1,2,3, one step with no draw, 1,0,
-            // one step with no draw, 2,3, and so on.
+            // After Play() with 4 frames, the drawn order is 0,1,2,3,2,1,0,1,2,3, and so on.
             case Style.PingPong:
                 if (_isPlayingForward)
                 {
@@ -118,7 +117,6 @@ public abstract class SpriteFrameAnimationBase : MonoBehaviour {
                     {
                         _isPlayingForward = false;
                         _ainmIndex -= 2;
-                        return false;
                     }
                 }
                 else
@@ -128,7 +126,6 @@ public abstract class SpriteFrameAnimationBase : MonoBehaviour {
                     {
                         _isPlayingForward = true;
                         _ainmIndex += 2;
-                        return false;
                     }
                 }
                 break;

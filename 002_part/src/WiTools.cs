@@ -13,8 +13,9 @@ namespace Dranenex.Anrufen.Engine
         private static string m_strMemInfoPath = "/proc/meminfo";
 
         /// <summary>
-        /// The memory still available, in MB, as the kernel reports it on an Android device. 0 when
-        /// the kernel tells nothing.
+        /// The memory still available, in MB, as the kernel reports it on an Android device: its
+        /// MemAvailable, or on a kernel without one, MemFree + Buffers + Cached. 0 when the kernel
+        /// tells nothing.
         /// </summary>
         public static long GetLeftMemory()
         {
@@ -22,15 +23,20 @@ namespace Dranenex.Anrufen.Engine
             {
                 return 0;
             }
+            long nFreeKb = 0;
             foreach (string strLine in File.ReadAllLines(m_strMemInfoPath))
             {
+                string[] strParts = strLine.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
                 if (strLine.StartsWith("MemAvailable:"))
                 {
-                    string[] strParts = strLine.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
                     return long.Parse(strParts[1]) / 1024;
                 }
+                if (strLine.StartsWith("MemFree:") || strLine.StartsWith("Buffers:") || strLine.StartsWith("Cached:"))
+                {
+                    nFreeKb += long.Parse(strParts[1]);
+                }
             }
-            return 0;
+            return nFreeKb / 1024;
         }
 
         /// <summary>

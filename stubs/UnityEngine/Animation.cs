@@ -32,7 +32,7 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Starts the clip from its beginning and stops the others.
+        /// Stops the others; a stopped clip starts from its beginning, a playing one goes on.
         /// </summary>
         public bool Play(string animation)
         {
@@ -41,12 +41,14 @@ namespace UnityEngine
             {
                 return false;
             }
+            if (!iState.m_bPlaying)
+            {
+                iState.m_fTime = 0;
+            }
             foreach (AnimationState iOther in m_ltStates)
             {
-                iOther.m_bPlaying = false;
+                iOther.m_bPlaying = iOther == iState;
             }
-            iState.m_fTime = 0;
-            iState.m_bPlaying = true;
             return true;
         }
 

@@ -16,7 +16,7 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         /// <summary>
-        /// Setting it keeps the world position and rotation.
+        /// Setting it keeps the world position, rotation and scale.
         /// </summary>
         public Transform parent
         {
@@ -26,6 +26,7 @@ namespace UnityEngine
                 bool bWasActive = gameObject.activeInHierarchy;
                 Vector3 v3Position = position;
                 Quaternion qRotation = rotation;
+                Vector3 v3Scale = WorldScale();
                 if ((object)m_iParent != null)
                 {
                     m_iParent.m_ltChildren.Remove(this);
@@ -37,6 +38,8 @@ namespace UnityEngine
                 }
                 position = v3Position;
                 rotation = qRotation;
+                Vector3 v3ParentScale = (object)value == null ? Vector3.one : value.WorldScale();
+                localScale = new Vector3(Unscale(v3Scale.x, v3ParentScale.x), Unscale(v3Scale.y, v3ParentScale.y), Unscale(v3Scale.z, v3ParentScale.z));
                 Player.OnActiveChanged(gameObject, bWasActive);
             }
         }
@@ -124,6 +127,11 @@ namespace UnityEngine
             Vector3 v3Parent = (object)m_iParent == null ? v3Point : m_iParent.InverseTransformPoint(v3Point);
             Vector3 v3Scaled = Quaternion.Inverse(localRotation) * (v3Parent - localPosition);
             return new Vector3(Unscale(v3Scaled.x, localScale.x), Unscale(v3Scaled.y, localScale.y), Unscale(v3Scaled.z, localScale.z));
+        }
+
+        private Vector3 WorldScale()
+        {
+            return (object)m_iParent == null ? localScale : Vector3.Scale(m_iParent.WorldScale(), localScale);
         }
 
         private static float Unscale(float fValue, float fScale)
