@@ -39,7 +39,7 @@ namespace UnityEngine
                 position = v3Position;
                 rotation = qRotation;
                 Vector3 v3ParentScale = (object)value == null ? Vector3.one : value.WorldScale();
-                localScale = new Vector3(Unscale(v3Scale.x, v3ParentScale.x), Unscale(v3Scale.y, v3ParentScale.y), Unscale(v3Scale.z, v3ParentScale.z));
+                localScale = Unscale(v3Scale, v3ParentScale);
                 Player.OnActiveChanged(gameObject, bWasActive);
             }
         }
@@ -126,12 +126,17 @@ namespace UnityEngine
         {
             Vector3 v3Parent = (object)m_iParent == null ? v3Point : m_iParent.InverseTransformPoint(v3Point);
             Vector3 v3Scaled = Quaternion.Inverse(localRotation) * (v3Parent - localPosition);
-            return new Vector3(Unscale(v3Scaled.x, localScale.x), Unscale(v3Scaled.y, localScale.y), Unscale(v3Scaled.z, localScale.z));
+            return Unscale(v3Scaled, localScale);
         }
 
         private Vector3 WorldScale()
         {
             return (object)m_iParent == null ? localScale : Vector3.Scale(m_iParent.WorldScale(), localScale);
+        }
+
+        private static Vector3 Unscale(Vector3 v3Value, Vector3 v3Scale)
+        {
+            return new Vector3(Unscale(v3Value.x, v3Scale.x), Unscale(v3Value.y, v3Scale.y), Unscale(v3Value.z, v3Scale.z));
         }
 
         private static float Unscale(float fValue, float fScale)
