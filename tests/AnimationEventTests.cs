@@ -83,6 +83,15 @@ public class AnimationEventTests : SceneTest
                 Assert.Equal(bHigh, iConfig.ParticleEmitters[0].enabled);
             }
         }
+
+        iPart.SetQualityConfigLevel(TQualityConfigLevel.ELow);
+        GameObject iLate = new GameObject("Late");
+        iLate.SetActive(false);
+        WiQualityConfig iLateConfig = iLate.AddComponent<WiQualityConfig>();
+        iLateConfig.Renderers = new[] { iLate.AddComponent<Renderer>() };
+        iLate.SetActive(true);
+        Assert.False(iLateConfig.Renderers[0].enabled);
+        iPart.SetQualityConfigLevel(TQualityConfigLevel.EHigh);
     }
 
     [Fact]

@@ -63,11 +63,12 @@ public class EffectPoolTests : SceneTest
         Assert.Null(Player.Find("Spark(Clone)"));
         Run(0.2f);
         Near(iAt1.position, Player.Find("Spark(Clone)").transform.position);
-        Near(Vector3.one * 2f, iSeq.effect[0].transform.localScale);
+        Near(Vector3.one * 2f, Player.Find("Spark(Clone)").transform.localScale);
+        Near(Vector3.one, iSeq.effect[0].transform.localScale);
         Assert.Null(Player.Find("Ring(Clone)"));
         Run(0.5f);
         Near(iAt2.position, Player.Find("Ring(Clone)").transform.position);
-        Near(Vector3.one * 3f, iSeq.effect[1].transform.localScale);
+        Near(Vector3.one * 3f, Player.Find("Ring(Clone)").transform.localScale);
     }
 
     [Fact]

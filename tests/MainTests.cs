@@ -206,6 +206,9 @@ public class MainTests : SceneTest
         Player.Step(FRAME);
         Assert.Equal(800, CWUiManager.nScreenWidth);
         Assert.Equal(480, CWUiManager.nScreenHeight);
+        PublicConst.ENABLE_TALKING_DATA = false;
+        Assert.DoesNotContain("TalkingData", Log(() => Player.Focus(true)));
+        PublicConst.ENABLE_TALKING_DATA = true;
 
         Assert.Contains("TalkingData session ended", Log(Application.Quit));
 

@@ -43,12 +43,12 @@ public class EffectTime : MonoBehaviour {
                            audio.StopAll();
                        }
                     }
-                }
 
-                // An empty scale array leaves sizes as they are.
-                if (scale.Length > 0)
-                {
-                    effect[i].transform.localScale = new Vector3(1 * scale[i], 1 * scale[i], 1 * scale[i]);
+                    // An empty scale array leaves sizes as they are.
+                    if (scale.Length > 0)
+                    {
+                        new_transform.localScale = new Vector3(1 * scale[i], 1 * scale[i], 1 * scale[i]);
+                    }
                 }
             }
         }

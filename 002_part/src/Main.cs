@@ -207,7 +207,10 @@ public class Main : MonoBehaviour
         if(bFocus == true)
         {
             TimeCallBack.Begin(this, 0.0f, null, CWUiManager.OnScreenChange, 0);
-            WITalkingData.OnStart();
+            if(PublicConst.ENABLE_TALKING_DATA)
+            {
+                WITalkingData.OnStart();
+            }
         }
         else
         {
@@ -220,7 +223,10 @@ public class Main : MonoBehaviour
 
     void OnApplicationQuit()
     {
-        WITalkingData.OnEnd();
+        if(PublicConst.ENABLE_TALKING_DATA)
+        {
+            WITalkingData.OnEnd();
+        }
 
         Caching.CleanCache();
     }

@@ -66,13 +66,18 @@ public class WiQualityConfig : MonoBehaviour
     private static Action<TQuality> EvtOnQualityChange;
 
     /// <summary>
+    /// The quality last set, for instances awakened after the change.
+    /// </summary>
+    private static TQuality m_eQuality = TQuality.EHigh;
+
+    /// <summary>
     /// 设置画质
     /// </summary>
 	/// <param name="eQuality">画质</param>
     public static void SetQuality(TQuality eQuality)
     {
-        // A broadcast to every live WiQualityConfig; if none have been awakened, the call does
-        // nothing and later instances do not receive the current quality.
+        // A broadcast to every live WiQualityConfig; later instances take the stored quality on Awake.
+        m_eQuality = eQuality;
         if (null != EvtOnQualityChange)
         {
             EvtOnQualityChange(eQuality);
@@ -129,6 +134,11 @@ public class WiQualityConfig : MonoBehaviour
         // Subscribes in Awake so that inactive objects that were awakened still receive changes;
         // the matching removal in OnDestroy keeps destroyed objects out of the static event.
         WiQualityConfig.EvtOnQualityChange += OnQualityChange;
+        // At high quality the renderers keep the state they were made with.
+        if (TQuality.EHigh != m_eQuality)
+        {
+            this.SetQuality_CloseMode(m_eQuality);
+        }
     }
 
     void OnDestroy()
